@@ -9,6 +9,7 @@ public class CrashReporter : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		initExceptionHandling();
 	}
 	
 	private void initExceptionHandling()
