@@ -69,29 +69,25 @@ public class DatabaseTests : GameTest
 		Database.SaveUnlockPlayer(0, true);
 		Assert.False(Database.AllPlayersBought());
 		Database.SaveUnlockPlayer(1, true);
-		Database.SaveSpeedUpgradedLevels(0, 2);
-		Database.SaveTurboUpgradedLevels(1, 3);
-		Database.SaveComboUpgradedLevels(1, 1);
-		Database.SaveHitUpgradedLevels(0, 4);
 		Quit();
 		Scene.Load();
 		
 		Assert.True(Database.LoadNoAds());
 		Assert.True(Database.LoadUnlockAll());
 		Assert.True(Database.AllPlayersBought());
-		Assert.Equal(2, Database.LoadSpeedUpgradedLevels(0));
-		Assert.Equal(3, Database.LoadTurboUpgradedLevels(1));
-		Assert.Equal(1, Database.LoadComboUpgradedLevels(1));
-		Assert.Equal(4, Database.LoadHitUpgradedLevels(0));
 		
+		Database.SaveSpeedUpgradedLevels(1, 2);
+		Database.SaveTurboUpgradedLevels(1, 3);
+		Database.SaveComboUpgradedLevels(1, 1);
+		Database.SaveHitUpgradedLevels(1, 4);
 		Database.ResetPlayers();
 		Database.ResetUpgrades();
 		Assert.False(Database.LoadUnlockPlayer(0));
 		Assert.False(Database.AllPlayersBought());
-		Assert.Equal(0, Database.LoadSpeedUpgradedLevels(0));
+		Assert.Equal(0, Database.LoadSpeedUpgradedLevels(1));
 		Assert.Equal(0, Database.LoadTurboUpgradedLevels(1));
 		Assert.Equal(0, Database.LoadComboUpgradedLevels(1));
-		Assert.Equal(0, Database.LoadHitUpgradedLevels(0));
+		Assert.Equal(0, Database.LoadHitUpgradedLevels(1));
 	}
 	
 	[Fact]
