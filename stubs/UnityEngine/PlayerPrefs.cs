@@ -29,18 +29,19 @@ namespace UnityEngine
 						foreach (string line in File.ReadAllLines(FilePath))
 						{
 							string[] fields = line.Split('\t');
+							string key = Uri.UnescapeDataString(fields[1]);
 							string value = Uri.UnescapeDataString(fields[2]);
 							if (fields[0] == "int")
 							{
-								values[Uri.UnescapeDataString(fields[1])] = int.Parse(value, CultureInfo.InvariantCulture);
+								values[key] = int.Parse(value, CultureInfo.InvariantCulture);
 							}
 							else if (fields[0] == "float")
 							{
-								values[Uri.UnescapeDataString(fields[1])] = float.Parse(value, CultureInfo.InvariantCulture);
+								values[key] = float.Parse(value, CultureInfo.InvariantCulture);
 							}
 							else
 							{
-								values[Uri.UnescapeDataString(fields[1])] = value;
+								values[key] = value;
 							}
 						}
 					}
