@@ -39,21 +39,15 @@ namespace UnityEngine
 	
 	public class SpaceAttribute : Attribute
 	{
-		public readonly float height;
-		
 		public SpaceAttribute(float height)
 		{
-			this.height = height;
 		}
 	}
 	
 	public class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-		
 		public HeaderAttribute(string header)
 		{
-			this.header = header;
 		}
 	}
 }

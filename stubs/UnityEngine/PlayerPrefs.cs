@@ -24,9 +24,10 @@ namespace UnityEngine
 				if (values == null)
 				{
 					values = new Dictionary<string, object>();
-					if (File.Exists(FilePath))
+					string fileName = FilePath;
+					if (File.Exists(fileName))
 					{
-						foreach (string line in File.ReadAllLines(FilePath))
+						foreach (string line in File.ReadAllLines(fileName))
 						{
 							string[] fields = line.Split('\t');
 							string key = Uri.UnescapeDataString(fields[1]);
