@@ -1,8 +1,6 @@
 using AlleTro;
 
 using UnityEngine;
-using System.Text;
-using System.Security.Cryptography;
 
 public class Database: MonoBehaviour
 {
