@@ -55,7 +55,7 @@ public class Database: MonoBehaviour
 
     #endregion
 
-    #region Hightscore
+    #region Highscore
 
     public static void SaveHighscore(int meters)
     {
