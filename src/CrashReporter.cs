@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class CrashReporter : MonoBehaviour {
 	// Messages control
-	private bool messageSent = false;
+	private bool messageStored = false;
 	
 	// Use this for initialization
 	void Start () {
@@ -37,13 +37,13 @@ public class CrashReporter : MonoBehaviour {
 		{
 	        try
 			{
-				if (!this.messageSent)
+				if (!this.messageStored)
 				{
 		            string message = string.Format("{0}: {1}\n{2}", type, condition, stackTrace);
 		            StreamWriter writer = new StreamWriter(Path.Combine(Application.persistentDataPath, "unityexceptions.txt"));
 		            writer.Write(message);
 		            writer.Close();
-		            this.messageSent = true;
+		            this.messageStored = true;
 				}
 	        }
 			catch (Exception)
